@@ -30,7 +30,6 @@ namespace DumbWeb
 
 			p = context.Request.RequestUrl;
 
-			string ext = Path.GetExtension(p);
 			p = p.Replace("/","\\");        // http uses / for paths - Windows  uses backslash
 			// Drop the leading separator so it is not doubled after "site\".
 			if(p.StartsWith("\\"))
